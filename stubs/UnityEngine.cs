@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// An object of the scene: a name, an active flag and the behaviours added to it.
+    /// An object of the scene: a name and an active flag; the behaviours added to it join the engine.
     /// </summary>
     public class GameObject
     {
