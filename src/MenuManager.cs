@@ -899,8 +899,8 @@ public class MenuManager: MonoBehaviour
     #region back
     public void back()
     {
-        // Back from the main menu opens the exit prompt. From anywhere else, it closes these four
-        // panels and shows the menu again.
+        // Back from the main menu opens the exit prompt. From anywhere else, it closes the exit
+        // prompt and the other panels and shows the menu again.
         if (menupanel.activeInHierarchy)
         {
             exitpanel.SetActive(true);
@@ -909,8 +909,12 @@ public class MenuManager: MonoBehaviour
         }
         else
         {
+            exitpanel.SetActive(false);
+            CategoryPanel.SetActive(false);
             SettingsPanel.SetActive(false);
             levelpanelForest.SetActive(false);
+            levelpanelDesert.SetActive(false);
+            levelpanelSnow.SetActive(false);
             storePanel.SetActive(false);
             helpPanel.SetActive(false);
             menupanel.SetActive(true);

@@ -115,6 +115,15 @@ public class MenuTests
         Assert.Contains("Heyzap", Printed(menu.back));
         Assert.True(menu.exitpanel.activeInHierarchy);
         Assert.False(menu.menupanel.activeInHierarchy);
+        menu.back();
+        Assert.True(menu.menupanel.activeInHierarchy);
+        Assert.False(menu.exitpanel.activeInHierarchy);
+
+        menu.Menuplaypressed();
+        menu.LevelPanelBack();
+        menu.desert();
+        menu.back();
+        Assert.False(menu.exitpanel.activeInHierarchy || menu.levelpanelDesert.activeInHierarchy);
 
         menu.Settings();
         menu.back();
