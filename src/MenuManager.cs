@@ -65,9 +65,6 @@ public class MenuManager: MonoBehaviour
 
     #endregion
 
-    public MenuManager() {
-    }
-
     #region Awake
     void Awake()
     {
