@@ -819,7 +819,7 @@ public class MenuManager: MonoBehaviour
     }
     #endregion
 
-    #region Increase mouse Sensitivity Fx  5-11
+    #region Increase mouse Sensitivity
 
     public void inc()
     {
@@ -829,7 +829,7 @@ public class MenuManager: MonoBehaviour
     }
     #endregion
 
-    #region Decrease mouse Sensitvity Fx 6-12
+    #region Decrease mouse Sensitivity
     public void dec()
     {
         Sensitivity--;
@@ -919,7 +919,7 @@ public class MenuManager: MonoBehaviour
     }
     #endregion
 
-    #region TypeTextAnimation1
+    #region TypeTextAnimations
 
     #region TypeTextAnimation1
 
