@@ -150,7 +150,7 @@ public class MenuManager: MonoBehaviour
             desertLockImg.SetActive(false);
         }
         Debug.Log(Sensitivity);
-        sensitivityText.text = Sensitivity+ ("");
+        sensitivityText.text = Sensitivity + "";
     }
     #endregion
 
